@@ -1,0 +1,12 @@
+namespace MyPublisher
+{
+    /// <summary>
+    /// Holds no state or behaviour.
+    /// </summary>
+    public class FPPublish
+    {
+        public FPPublish()
+        {
+        }
+    }
+}
