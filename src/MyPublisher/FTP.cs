@@ -26,11 +26,8 @@ namespace MyPublisher
                 request.Credentials = new NetworkCredential(UID, PWD);
                 
 
-                // The file is read as text and re-encoded as UTF-8, so only text files arrive byte
-                // for byte; binary content and other encodings are altered in transit.
-                StreamReader sourceStream = new StreamReader(psFilePath);
-                byte[] fileContents = Encoding.UTF8.GetBytes(sourceStream.ReadToEnd());
-                sourceStream.Close();
+                // The file's bytes are sent as they are, so binary files arrive unchanged.
+                byte[] fileContents = File.ReadAllBytes(psFilePath);
                 // ContentLength must equal the byte count written below, not the character count,
                 // or the request is cut short or rejected.
                 request.ContentLength = fileContents.Length;
