@@ -11,14 +11,26 @@ namespace MyPublisher
 	public class Connect : IDTExtensibility2, IDTCommandTarget
     {
         /// <summary>
-        /// Set only in a connection step not in this class; until then Exec passes null to the
-        /// form.
+        /// Set in OnConnection from the host's DTE2; Exec hands it to the form.
         /// </summary>
         private DTE2 _applicationObject;
         private AddIn _addInInstance;
 
         public Connect() {}
 		
+		public void OnConnection(object application, ext_ConnectMode connectMode, object addInInst, ref Array custom)
+		{
+			_applicationObject = (DTE2)application;
+			_addInInstance = (AddIn)addInInst;
+			if (connectMode == ext_ConnectMode.ext_cm_UISetup)
+			{
+				object[] contextGUIDS = new object[] { };
+				// Registered as "MyPublisher", so its full name is MyPublisher.Connect.MyPublisher.
+				((Commands2)_applicationObject.Commands).AddNamedCommand2(_addInInstance, "MyPublisher", "MyPublisher", "Publishes the web deployment project", true, 59, ref contextGUIDS,
+					(int)vsCommandStatus.vsCommandStatusSupported + (int)vsCommandStatus.vsCommandStatusEnabled, (int)vsCommandStyle.vsCommandStylePictAndText, vsCommandControlType.vsCommandControlTypeButton);
+			}
+		}
+
 		public void OnDisconnection(Extensibility.ext_DisconnectMode disconnectMode, ref Array custom){}		
 		public void OnAddInsUpdate(ref Array custom){}		
 		public void OnStartupComplete(ref Array custom){}		
