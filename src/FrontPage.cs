@@ -158,12 +158,11 @@ class FrontPage : ICommunications
 
                 case "Clear":
                     // For Clear, the remote folder is deleted and recreated empty rather than
-                    // emptied file by file. Both calls pass Host as the uri, so the target is the
-                    // Host URL itself, not the subfolder.
-                    this.DeleteDirectory(Host, "/" + RelativePath );
+                    // emptied file by file.
+                    this.DeleteDirectory(Host + "/" + RelativePath, "/" + RelativePath );
 
                     // Simulate Create Directory
-                    this.CreateDirectory(Host, "/" + RelativePath );
+                    this.CreateDirectory(Host + "/" + RelativePath, "/" + RelativePath );
                     break;
             }
         }
