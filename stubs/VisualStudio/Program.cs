@@ -13,26 +13,20 @@ using EnvDTE;
 using EnvDTE80;
 using Extensibility;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("MyPublisher.Tests")]
+
 class Program
 {
-    static string[] Arguments;
+    internal static string[] Arguments;
+    internal static string CommandName;
     static string FullClassName;
-    static string CommandName;
     static string LocalBinding;
 
     [STAThread]
     static void Main(string[] args)
     {
         Arguments = args;
-        string folder = AppDomain.CurrentDomain.BaseDirectory;
-        XmlDocument addInFile = new XmlDocument();
-        addInFile.Load(Directory.GetFiles(folder, "*.AddIn")[0]);
-        FullClassName = addInFile.GetElementsByTagName("FullClassName")[0].InnerText;
-        Assembly assembly = Assembly.LoadFrom(Path.Combine(folder, addInFile.GetElementsByTagName("Assembly")[0].InnerText));
-        IDTExtensibility2 addIn = (IDTExtensibility2)assembly.CreateInstance(FullClassName);
-
-        Array custom = new object[0];
-        addIn.OnConnection(Stand.Of<DTE2>(), ext_ConnectMode.ext_cm_UISetup, Stand.Of<AddIn>(), ref custom);
+        IDTExtensibility2 addIn = Load(AppDomain.CurrentDomain.BaseDirectory);
 
         IDTCommandTarget target = (IDTCommandTarget)addIn;
         vsCommandStatus status = vsCommandStatus.vsCommandStatusUnsupported;
@@ -41,7 +35,22 @@ class Program
         target.QueryStatus(CommandName, vsCommandStatusTextWanted.vsCommandStatusTextWantedNone, ref status, ref text);
         if ((status & vsCommandStatus.vsCommandStatusEnabled) != 0)
             target.Exec(CommandName, vsCommandExecOption.vsCommandExecOptionDoDefault, ref varIn, ref varOut, ref handled);
+        Array custom = new object[0];
         addIn.OnDisconnection(ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
+    }
+
+    // Reads the .AddIn file in folder, creates the class it names and connects it.
+    internal static IDTExtensibility2 Load(string folder)
+    {
+        XmlDocument addInFile = new XmlDocument();
+        addInFile.Load(Directory.GetFiles(folder, "*.AddIn")[0]);
+        FullClassName = addInFile.GetElementsByTagName("FullClassName")[0].InnerText;
+        Assembly assembly = Assembly.LoadFrom(Path.Combine(folder, addInFile.GetElementsByTagName("Assembly")[0].InnerText));
+        IDTExtensibility2 addIn = (IDTExtensibility2)assembly.CreateInstance(FullClassName);
+
+        Array custom = new object[0];
+        addIn.OnConnection(Stand.Of<DTE2>(), ext_ConnectMode.ext_cm_UISetup, Stand.Of<AddIn>(), ref custom);
+        return addIn;
     }
 
     // What the host's objects answer, whichever of them is asked.
@@ -63,7 +72,7 @@ class Program
         throw new NotImplementedException(member);
     }
 
-    class Stand : RealProxy, IRemotingTypeInfo
+    internal class Stand : RealProxy, IRemotingTypeInfo
     {
         Stand(Type type) : base(type) { }
 
