@@ -72,8 +72,9 @@ class FrontPageServer
                 Directory.CreateDirectory(Local(UrlPath(web, form["url"])));
                 break;
             case "delete url-directory":
-                if (Directory.Exists(Local(UrlPath(web, form["url"]))))
-                    Directory.Delete(Local(UrlPath(web, form["url"])), true);
+                string directory = Local(UrlPath(web, form["url"]));
+                if (Directory.Exists(directory))
+                    Directory.Delete(directory, true);
                 break;
             case "put document":
                 string file = Local(web + "/" + Regex.Match(form["document"], "document_name=([^;]*)").Groups[1].Value);
