@@ -232,9 +232,9 @@ class FrontPage : ICommunications
 
         this.UrlToWebUrl(uri, out Web, out File);
 
-        // The uri is sent unencoded; put+document is the only request here whose path is
-        // URL-encoded.
-        string postBody = string.Format("method=create+url-directory:6.0.n.nnnn&service_name=/&url={0}&executable=false", uri);
+        // The path within the web is sent unencoded; put+document is the only request here whose
+        // path is URL-encoded.
+        string postBody = string.Format("method=create+url-directory:6.0.n.nnnn&service_name=/&url={0}&executable=false", File);
 
         this.SendRequest(newUri.GetLeftPart(System.UriPartial.Authority) + Web + "/_vti_bin/_vti_aut/author.dll", postBody);
 
@@ -242,7 +242,7 @@ class FrontPage : ICommunications
     }
 
     /// <summary>
-    /// psDirectory is not used; the whole uri names the folder to delete.
+    /// psDirectory is not used; the uri names the folder to delete.
     /// </summary>
     public void DeleteDirectory(string uri, string psDirectory)
     {
@@ -253,7 +253,7 @@ class FrontPage : ICommunications
 
         this.UrlToWebUrl(uri, out Web, out File);
 
-        string postBody = string.Format("method=delete+url-directory:6.0.n.nnnn&service_name=/&url={0}&executable=false", uri);
+        string postBody = string.Format("method=delete+url-directory:6.0.n.nnnn&service_name=/&url={0}&executable=false", File);
 
         this.SendRequest(newUri.GetLeftPart(System.UriPartial.Authority) + Web + "/_vti_bin/_vti_aut/author.dll", postBody);
 

@@ -69,10 +69,10 @@ class FrontPageServer
                 Directory.CreateDirectory(Local(web + form["service_name"] + "/_vti_pvt"));
                 break;
             case "create url-directory":
-                Directory.CreateDirectory(Local(UrlPath(web, form["url"])));
+                Directory.CreateDirectory(Local(web + "/" + form["url"]));
                 break;
             case "delete url-directory":
-                string directory = Local(UrlPath(web, form["url"]));
+                string directory = Local(web + "/" + form["url"]);
                 if (Directory.Exists(directory))
                     Directory.Delete(directory, true);
                 break;
@@ -86,12 +86,6 @@ class FrontPageServer
                 throw new NotSupportedException(form["method"]);
         }
         return "method=" + form["method"] + "\n";
-    }
-
-    // A url is a full URL, from the server's root, or a path within the web.
-    static string UrlPath(string web, string url)
-    {
-        return url.Contains("://") ? Uri.UnescapeDataString(new Uri(url).AbsolutePath) : web + "/" + url;
     }
 
     static string Local(string path)
