@@ -22,7 +22,7 @@ class FrontPage : ICommunications
 
     /// <summary>
     /// Asks the server which sub-web owns the path: webUrl is the web root, fileUrl is the path
-    /// relative to it. Both are null when the response lacks the key or the request failed.
+    /// relative to it. Both are null when the response lacks the key; a failed request throws.
     /// </summary>
     public void UrlToWebUrl(string uri, out string webUrl, out string fileUrl)
     {
@@ -37,13 +37,11 @@ class FrontPage : ICommunications
 
         // Return the values
         webUrl = this.GetReturnValue(ref strRes, "webUrl");
-        // GetReturnValue throws when strRes is null, so any failed request ends here.
         fileUrl = this.GetReturnValue(ref strRes, "fileUrl");
     }
 
     /// <summary>
-    /// Returns null on any failure and only logs to the console, so callers cannot tell a failed
-    /// RPC from an empty reply.
+    /// Logs any failure to the console and throws it on, so a failed RPC stops the publish.
     /// </summary>
     private string SendRequest(string uri, byte[] postBody, long postLength)
     {
@@ -93,6 +91,7 @@ class FrontPage : ICommunications
         catch (Exception e)
         {
             Console.WriteLine("ERROR: {0}", e.Message);
+            throw;
         }
 
         // return response

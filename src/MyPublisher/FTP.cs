@@ -36,15 +36,15 @@ namespace MyPublisher
                 requestStream.Close();
 
                 // The upload only completes when the response is fetched; any failure up to here
-                // returns false and raises no status event.
+                // is thrown on to the caller and raises no status event.
                 response = (FtpWebResponse)request.GetResponse();
                 this.OnStatusChanged(this, psTargetURL + " Uploaded");
                 return true;
             }
             catch
             {
-                // FTP upload failed.
-                return false;
+                // FTP upload failed; the caller shows why.
+                throw;
             }
             finally
             {

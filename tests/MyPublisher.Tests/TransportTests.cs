@@ -1,5 +1,6 @@
 using System.Diagnostics;
 using System.IO;
+using System.Net;
 using System.Reflection;
 using System.Threading;
 using MyPublisher;
@@ -8,7 +9,7 @@ using Xunit;
 public class TransportTests
 {
     [Fact]
-    public void FtpPublishesTheSameBytesWithTheSettingsUser()
+    public void FtpPublishesTheSameBytesWithTheSettingsUserAndThrowsAFailedUpload()
     {
         string site = Site.Make(), root = Site.Target();
         int port = Site.FreePort();
@@ -23,6 +24,7 @@ public class TransportTests
             ftp.CopyDirectory("ftp://127.0.0.1:" + port, Site.Output(site));
 
             Site.AssertPublished(root);
+            Assert.Throws<WebException>(() => ftp.CopyDirectory("ftp://127.0.0.1:" + port + "/missing", Site.Output(site)));
         }
         finally
         {
@@ -31,7 +33,7 @@ public class TransportTests
     }
 
     [Fact]
-    public void FrontPagePublishesClearsOnlyTheSubFolderAndCreatesASite()
+    public void FrontPagePublishesClearsOnlyTheSubFolderCreatesASiteAndThrowsAFailedRequest()
     {
         string site = Site.Make(), root = Site.Target();
         int port = Site.FreePort();
@@ -50,5 +52,6 @@ public class TransportTests
         ((ICommunications)frontPage).CopyDirectory(host + "/Shop", Site.Output(site));
         Assert.Equal(Site.Logo, File.ReadAllBytes(root + "/Shop/img/logo.png"));
         Assert.Equal("home", File.ReadAllText(root + "/Shop/Default.aspx"));
+        Assert.Throws<WebException>(() => ((ICommunications)frontPage).CopyDirectory(host + "/Default.aspx", Site.Output(site)));
     }
 }
