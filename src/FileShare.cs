@@ -84,9 +84,9 @@ class FileShare : ICommunications
 
                 if (PublishDoc != null)
                 {
-                    if (PublishDoc.SelectSingleNode("//Directory/File[@Name='" + Path.GetFileName(subDir) + "']") != null) 
+                    if (PublishDoc.SelectSingleNode("//Directory/File[@Name=\"" + Path.GetFileName(subDir) + "\"]") != null) 
                     {
-                        strOveride = PublishDoc.SelectSingleNode("//Directory/File[@Name='" + Path.GetFileName(subDir) + "']").Attributes.GetNamedItem("PublishAction").Value;
+                        strOveride = PublishDoc.SelectSingleNode("//Directory/File[@Name=\"" + Path.GetFileName(subDir) + "\"]").Attributes.GetNamedItem("PublishAction").Value;
 
                     }
                     else 

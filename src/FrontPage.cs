@@ -194,9 +194,9 @@ class FrontPage : ICommunications
             // every file.
             if (PublishDoc != null)
             {
-                if (PublishDoc.SelectSingleNode("//Directory/File[@Name='" + subFile.Name + "']") != null)
+                if (PublishDoc.SelectSingleNode("//Directory/File[@Name=\"" + subFile.Name + "\"]") != null)
                 {
-                    strOveride = PublishDoc.SelectSingleNode("//Directory/File[@Name='" + subFile.Name + "']").Attributes.GetNamedItem("PublishAction").Value;
+                    strOveride = PublishDoc.SelectSingleNode("//Directory/File[@Name=\"" + subFile.Name + "\"]").Attributes.GetNamedItem("PublishAction").Value;
 
                 }
                 else

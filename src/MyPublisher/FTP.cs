@@ -211,11 +211,10 @@ namespace MyPublisher
                 // finds nothing and the file defaults to Overwrite.
                 if (PublishDoc != null)
                 {
-                    // The file name is spliced into the XPath, so a name containing an apostrophe
-                    // makes the query throw.
-                    if (PublishDoc.SelectSingleNode("//Directory/File[@Name='" + subFile.Name + "']") != null)
+                    // The file name is put in double quotes, which a Windows file name can't hold.
+                    if (PublishDoc.SelectSingleNode("//Directory/File[@Name=\"" + subFile.Name + "\"]") != null)
                     {
-                        strOveride = PublishDoc.SelectSingleNode("//Directory/File[@Name='" + subFile.Name + "']").Attributes.GetNamedItem("PublishAction").Value;
+                        strOveride = PublishDoc.SelectSingleNode("//Directory/File[@Name=\"" + subFile.Name + "\"]").Attributes.GetNamedItem("PublishAction").Value;
 
                     }
                     else

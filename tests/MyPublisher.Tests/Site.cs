@@ -10,8 +10,8 @@ using Xunit;
 
 /// <summary>
 /// The small solution the tests publish: a .wdproj whose Debug output holds a binary file, a folder
-/// whose Publish.xml says Clear, one that says DoNotPublish, an empty one and a File rule that skips
-/// Web.config.
+/// whose Publish.xml says Clear, one that says DoNotPublish, an empty one, a file whose name holds an
+/// apostrophe and a File rule that skips Web.config.
 /// </summary>
 static class Site
 {
@@ -39,6 +39,7 @@ static class Site
             "<PropertyGroup Condition=\"'$(Configuration)'=='Release'\"><OutputPath>Release</OutputPath></PropertyGroup>" +
             "<PropertyGroup Condition=\"'$(Configuration)'=='Debug'\"><OutputPath>Debug</OutputPath></PropertyGroup></Project>");
         Write(site, "Site_deploy/Debug/Default.aspx", "home");
+        Write(site, "Site_deploy/Debug/Bob's.aspx", "Bob's");
         Directory.CreateDirectory(site + "/Site_deploy/Debug/empty");
         Write(site, "Site_deploy/Debug/Web.config", "<configuration/>");
         Write(site, "Site_deploy/Debug/Publish.xml", "<Directory PublishAction=\"Overwrite\"><File Name=\"Web.config\" PublishAction=\"Skip\"/></Directory>");
@@ -71,6 +72,7 @@ static class Site
     {
         Assert.Equal("home", File.ReadAllText(target + "/Default.aspx"));
         Assert.Equal(Logo, File.ReadAllBytes(target + "/img/logo.png"));
+        Assert.Equal("Bob's", File.ReadAllText(target + "/Bob's.aspx"));
         Assert.True(Directory.Exists(target + "/empty"));
         Assert.Equal("assembly", File.ReadAllText(target + "/bin/Site.dll"));
         Assert.False(File.Exists(target + "/bin/old.dll"));
