@@ -31,9 +31,8 @@ namespace MyPublisher
                 // ContentLength must equal the byte count written below, not the character count,
                 // or the request is cut short or rejected.
                 request.ContentLength = fileContents.Length;
-                Stream requestStream = request.GetRequestStream();
-                requestStream.Write(fileContents, 0, fileContents.Length);
-                requestStream.Close();
+                using (Stream requestStream = request.GetRequestStream())
+                    requestStream.Write(fileContents, 0, fileContents.Length);
 
                 // The upload only completes when the response is fetched; any failure up to here
                 // is thrown on to the caller and raises no status event.
@@ -141,6 +140,7 @@ namespace MyPublisher
                 request.KeepAlive = true;
                 request.Method = WebRequestMethods.Ftp.MakeDirectory;
                 FtpWebResponse response = (FtpWebResponse)request.GetResponse();
+                response.Close();
 
                 this.OnStatusChanged(this, URL + " Directory Created");
                 return true;
