@@ -121,7 +121,7 @@ class FrontPage : ICommunications
     public void CreateSite(string uri, string NewSite)
     {
         // The site name goes straight into the body without URL-encoding.
-        string postBody = string.Format("method=create+service&service_name=/" + NewSite);
+        string postBody = string.Format("method=create+service&service_name=/{0}", NewSite);
 
         Uri webUri = new Uri(uri);
 
