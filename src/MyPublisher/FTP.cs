@@ -40,11 +40,6 @@ namespace MyPublisher
                 this.OnStatusChanged(this, psTargetURL + " Uploaded");
                 return true;
             }
-            catch
-            {
-                // FTP upload failed; the caller shows why.
-                throw;
-            }
             finally
             {
                 // Closing the response releases the pooled FTP connection even when the upload
