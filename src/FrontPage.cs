@@ -61,20 +61,20 @@ class FrontPage : ICommunications
             Stream newStream = req.GetRequestStream();
 
             // Write to the request stream.
-            int lengthLeft = 0;
+            int offset = 0;
             // Writes in 4096-byte blocks. For example, 10000 bytes go out as 4096, 4096, then
             // 1808.
             while (postLength > 0)
             {
                 if (postLength > 4096)
                 {
-                    newStream.Write(postBody, lengthLeft, 4096);
+                    newStream.Write(postBody, offset, 4096);
                     postLength -= 4096;
-                    lengthLeft += 4096;
+                    offset += 4096;
                 }
                 else
                 {
-                    newStream.Write(postBody, lengthLeft, Convert.ToInt32(postLength));
+                    newStream.Write(postBody, offset, Convert.ToInt32(postLength));
                     break;
                 }
             }
