@@ -47,7 +47,7 @@ namespace MyPublisher
 
                     // Enabled and Supported together make the command clickable whenever it is
                     // queried.
-                    status = (vsCommandStatus)vsCommandStatus.vsCommandStatusEnabled | vsCommandStatus.vsCommandStatusSupported;
+                    status = vsCommandStatus.vsCommandStatusEnabled | vsCommandStatus.vsCommandStatusSupported;
 
                 }
 			}
